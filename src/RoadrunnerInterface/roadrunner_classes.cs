@@ -1052,10 +1052,10 @@ namespace RoadrunnerInterface
             SplitTimeMessage splitTimeMessage = new SplitTimeMessage();
 
             splitTimeMessage.timerNumber = (byte)(msgBuff[2] & 0x3F);
-            // The lane is the timer number modulo 10, with timers 10 and 20 forced to lane 10. For
-            // example, timer 13 maps to lane 3.
+            // The lane is the timer number modulo 10, with timers 10, 20 and 30 forced to lane 10.
+            // For example, timer 13 maps to lane 3.
             splitTimeMessage.lane = (byte)(splitTimeMessage.timerNumber % 10);
-            if ((splitTimeMessage.timerNumber == 10) || (splitTimeMessage.timerNumber == 20))
+            if ((splitTimeMessage.timerNumber == 10) || (splitTimeMessage.timerNumber == 20) || (splitTimeMessage.timerNumber == 30))
             {
                 splitTimeMessage.lane = 10;
             }
@@ -1197,7 +1197,7 @@ namespace RoadrunnerInterface
 
             laneTimerRaceTimesMessage.timerNumber = (byte)(msgBuff[2] & 0x3F);
             laneTimerRaceTimesMessage.lane = (byte)(laneTimerRaceTimesMessage.timerNumber % 10);
-            if ((laneTimerRaceTimesMessage.timerNumber == 10) || (laneTimerRaceTimesMessage.timerNumber == 20))
+            if ((laneTimerRaceTimesMessage.timerNumber == 10) || (laneTimerRaceTimesMessage.timerNumber == 20) || (laneTimerRaceTimesMessage.timerNumber == 30))
             {
                 laneTimerRaceTimesMessage.lane = 10;
             }

@@ -1,0 +1,10 @@
+namespace RoadrunnerIFApp
+{
+    public enum Gender
+    {
+        NA,
+        MALE,
+        FEMALE,
+        MIXED
+    }
+}
