@@ -26,26 +26,31 @@ namespace RoadrunnerIFApp
             EventSets.currentEventSetIndex = -1;
             logFileDirectory = Path.Combine(Environment.CurrentDirectory, "Logs");
             roundResults = false;
-            if (!File.Exists(settingsFileName))
-                return;
-
-            XElement root = XElement.Load(settingsFileName);
-            foreach (XElement setElement in root.Elements("EventSet"))
+            if (File.Exists(settingsFileName))
             {
-                EventSet set = new EventSet((string)setElement.Attribute("name"));
-                foreach (XElement eventElement in setElement.Elements("Event"))
+                XElement root = XElement.Load(settingsFileName);
+                foreach (XElement setElement in root.Elements("EventSet"))
                 {
-                    Event evnt = new Event();
-                    evnt.eventNumber = (int)eventElement.Attribute("number");
-                    evnt.eventName = (string)eventElement.Attribute("name");
-                    evnt.gender = (Gender)Enum.Parse(typeof(Gender), (string)eventElement.Attribute("gender"));
-                    set.addEvent(evnt);
+                    EventSet set = new EventSet((string)setElement.Attribute("name"));
+                    foreach (XElement eventElement in setElement.Elements("Event"))
+                    {
+                        Event evnt = new Event();
+                        evnt.eventNumber = (int)eventElement.Attribute("number");
+                        evnt.eventName = (string)eventElement.Attribute("name");
+                        evnt.gender = (Gender)Enum.Parse(typeof(Gender), (string)eventElement.Attribute("gender"));
+                        set.addEvent(evnt);
+                    }
+                    EventSets.eventSets.Add(set);
                 }
-                EventSets.eventSets.Add(set);
+                EventSets.currentEventSetIndex = (int)root.Element("currentEventSetIndex");
+                logFileDirectory = (string)root.Element("logFileDirectory");
+                roundResults = (bool)root.Element("roundResults");
             }
-            EventSets.currentEventSetIndex = (int)root.Element("currentEventSetIndex");
-            logFileDirectory = (string)root.Element("logFileDirectory");
-            roundResults = (bool)root.Element("roundResults");
+
+            // Logging names its subfolders with backslashes. Under Mono, MONO_IOMAP maps them for
+            // files but not for new folders, so the folders are made here.
+            foreach (System.String folder in new System.String[] { "XML", "LIF", "CSV" })
+                Directory.CreateDirectory(Path.Combine(logFileDirectory, folder));
         }
 
         public static void WriteSettingsFile()
