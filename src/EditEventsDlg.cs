@@ -116,9 +116,9 @@ namespace RoadrunnerIFApp
 
         private void eventsDGV_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            // A cleared cell has a null value and removes the name instead of storing an empty
-            // one. Row index + 1 is the event number.
-            if (eventsDGV.Rows[e.RowIndex].Cells[1].Value == null)
+            // A cleared cell has a null or empty value and removes the name instead of storing an
+            // empty one. Row index + 1 is the event number.
+            if (String.IsNullOrEmpty(Convert.ToString(eventsDGV.Rows[e.RowIndex].Cells[1].Value)))
             {
                 EventSets.removeEventName(e.RowIndex + 1);
                 return;

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using RoadrunnerIFApp;
 using Xunit;
 
@@ -8,8 +9,11 @@ namespace RoadrunnerIFApp.Tests
     [Collection("App")]
     public class EventSetTests
     {
+        private AppFixture app;
+
         public EventSetTests(AppFixture fixture)
         {
+            app = fixture;
         }
 
         [Fact]
@@ -44,6 +48,18 @@ namespace RoadrunnerIFApp.Tests
             Assert.Equal(Gender.FEMALE, EventSets.getCurrentEventSet().getEventGender(2));
             Assert.Equal("", EventSets.getEventName(3));
             Assert.Equal("4x100", EventSets.eventSets[1].getEventName(5));
+
+            EditEventsDlg dlg = app.openDialog<EditEventsDlg>("editEventsItem");
+            DataGridView grid = AppFixture.control<DataGridView>(dlg, "eventsDGV");
+            app.ui(() =>
+            {
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "";
+                grid.EndEdit();
+                dlg.Close();
+            });
+            Assert.Contains(2, EventSets.getUnassignedEventNumbers());
         }
 
         [Fact]
