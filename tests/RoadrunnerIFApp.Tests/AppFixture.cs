@@ -50,11 +50,13 @@ namespace RoadrunnerIFApp.Tests
         }
 
         /// <summary>
-        /// The ping line answers with the PCIF status; the given lines follow it.
+        /// The ping line answers with the PCIF status; the given lines follow it. The file is
+        /// replaced whole, since the stand-in may read it at any time.
         /// </summary>
         public void setReplies(params string[] lines)
         {
-            File.WriteAllLines(repliesFile, new[] { pingLine + frame(bytes(0xFF, 0x05, "1.2.3")) }.Concat(lines));
+            File.WriteAllLines(repliesFile + ".new", new[] { pingLine + frame(bytes(0xFF, 0x05, "1.2.3")) }.Concat(lines));
+            File.Replace(repliesFile + ".new", repliesFile, null);
         }
 
         public void send(params byte[] message)
