@@ -71,7 +71,7 @@ namespace RoadrunnerIFApp
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(67)))), ((int)(((byte)(80)))), ((int)(((byte)(110)))));
             this.CancelButton = this.cancelBtn;
-            this.ClientSize = new System.Drawing.Size(304, 100);
+            this.ClientSize = new System.Drawing.Size(304, 112);
             this.ControlBox = false;
             this.Controls.Add(this.cancelBtn);
             this.Controls.Add(this.okBtn);
