@@ -40,11 +40,13 @@ namespace RoadrunnerIFApp
             statusTimer = new System.Timers.Timer(30);
             statusTimer.Elapsed += new ElapsedEventHandler(status_timer_Elapsed);
             statusTimer.AutoReset = false;
+            statusTimer.SynchronizingObject = this;
             statusTimer.Start();
 
             downloadTimer = new System.Timers.Timer(100);
             downloadTimer.Elapsed += new ElapsedEventHandler(download_timer_Elapsed);
             downloadTimer.AutoReset = false;
+            downloadTimer.SynchronizingObject = this;
 
             sendStatusRequest(currentTimer);
             statusLbl.Text = getTimerNameString(currentTimer);
@@ -75,13 +77,12 @@ namespace RoadrunnerIFApp
 
         /// <summary>
         /// Timeout for a status reply. After 10 retries the timer is treated as absent and
-        /// discovery moves on. This runs on a thread-pool thread, so control updates go through
-        /// Invoke.
+        /// discovery moves on. Both timers raise Elapsed on the dialog's thread, so a timeout
+        /// never runs at the same time as a reply.
         /// </summary>
         void status_timer_Elapsed(object sender, EventArgs e)
         {
             statusTimer.Stop();
-            sendStatusRequest(currentTimer);
             if (currentRetries < 10)
             {
                 currentRetries++;
@@ -140,6 +141,7 @@ namespace RoadrunnerIFApp
         public void processTimerStatusMessage(RoadrunnerInterface.TimerStatusMessage tsm)
         {
             statusTimer.Stop();
+            currentRetries = 0;
             raceTotals[tsm.timerNumber] = tsm.numberOfRaces;
             Console.WriteLine(tsm.timerNumber + "  " + tsm.numberOfRaces);
             if (tsm.timerNumber > 32)

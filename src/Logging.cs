@@ -399,7 +399,7 @@ namespace RoadrunnerIFApp
 
 				//HEADER LINE
 				lifFileL.WriteLine(eventNum + ",1," + heatNum + "," + EventSets.getEvent(eventNum) + ",,,,,,," + 
-									timeNow.Hour + ":" + timeNow.Minute + ":" + timeNow.Second + "." + timeNow.Millisecond);
+									timeNow.ToString("H:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture));
 				
 				foreach (LaneInfo lane in laneList.lanes)
 				{
@@ -468,7 +468,7 @@ namespace RoadrunnerIFApp
 
 				//HEADER LINE
 				lifFileG.WriteLine(eventNum + ",1," + heatNum + "," + EventSets.getEvent(eventNum) + ",,,,,,," + 
-									timeNow.Hour + ":" + timeNow.Minute + ":" + timeNow.Second + "." + timeNow.Millisecond);
+									timeNow.ToString("H:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture));
 
 				// Only the first timer's places are written to the group LIF file.
 				foreach (GroupFinishInfo group in groupList.groupTimes[0].places)

@@ -409,19 +409,19 @@ namespace RoadrunnerInterface
             {
                 byte inByte = buff[byteCnt];
                 // A held 0xFE followed by any other byte marks a new frame start inside the
-                // current one. The partial frame is dropped, and so is this byte, so the framing
-                // restarts from scratch.
+                // current one. The partial frame is dropped, and the held 0xFE is the new frame's
+                // preamble, so a following 0xED goes on with that frame.
                 if (fePending && (inByte != 0xFE))
                 {
-                    msgPtr = 0;
+                    msgPtr = (inByte == 0xED) ? 2 : 0;
                     checksum = 0;
                     fePending = false;
                     continue;
                 }
-                // A 0xFE after the two preamble bytes is escaped: 0xFE 0xFE stands for one literal
-                // 0xFE. The first 0xFE is held back with fePending set, and the second is then
-                // treated as data.
-                if ((msgPtr > 1) && (inByte == 0xFE) && (msgPtr <= msgLength))
+                // A 0xFE after the two preamble bytes, checksum included, is escaped: 0xFE 0xFE
+                // stands for one literal 0xFE. The first 0xFE is held back with fePending set, and
+                // the second is then treated as data.
+                if ((msgPtr > 1) && (inByte == 0xFE) && (msgPtr <= msgLength + 1))
                 {
                     if (fePending == false)
                     {
@@ -1124,9 +1124,9 @@ namespace RoadrunnerInterface
 
             timerStatusMessage.timerNumber = (byte)(msgBuff[2] & 0x3F);
             Console.WriteLine("Stat Mess " + timerStatusMessage.timerNumber);
-            // Three timers share a lane here. For example, timer numbers 7, 8 and 9 all give lane
-            // 3.
-            timerStatusMessage.lane = ((byte)((timerStatusMessage.timerNumber - 1) / 3 + 1));
+            // As for split and lane race times, timers 10, 20 and 30 give lane 10 and the others
+            // their number modulo 10. For example, timer 13 gives lane 3.
+            timerStatusMessage.lane = ((byte)((timerStatusMessage.timerNumber - 1) % 10 + 1));
             timerStatusMessage.state = (SystemState)((byte)(msgBuff[3] & 0x1F));
             timerStatusMessage.batteryLevel = (byte)((msgBuff[5] & 0xF0) >> 4);
             timerStatusMessage.numberOfRaces = (UInt16)((msgBuff[5] & 0x03) << 8 | msgBuff[6]);
@@ -1168,8 +1168,8 @@ namespace RoadrunnerInterface
             groupTimerRaceTimesMessage.totalPlaces = (UInt16)(msgBuff[9] << 8 | msgBuff[10]);
             groupTimerRaceTimesMessage.firstPlaceInThisMessage = (UInt16)(msgBuff[11] << 8 | msgBuff[12]);
             // Group times start at body offset 13, four bytes each. For example, a body of 27
-            // bytes holds (27 - 11) / 4 = 4 places. A trailing partial entry is ignored.
-            int placesInMessage = (msgLength - 11) / 4;
+            // bytes holds (27 - 13) / 4 = 3 places. A trailing partial entry is ignored.
+            int placesInMessage = (msgLength - 13) / 4;
             groupTimerRaceTimesMessage.placesInMessage = placesInMessage;
             for (int timeCnt = 0; timeCnt < placesInMessage; timeCnt++)
             {

@@ -35,6 +35,8 @@ namespace RoadrunnerIFApp.Tests
             string status = frame(bytes(0xFF, 0x05, "1.2.3"));
             File.WriteAllLines(repliesFile, new[] { " > " + status, pingLine + status });
 
+            // Controls then throw when a thread other than their own changes them.
+            Control.CheckForIllegalCrossThreadCalls = true;
             ManualResetEvent shown = new ManualResetEvent(false);
             Thread ui = new Thread(() =>
             {
@@ -120,9 +122,6 @@ namespace RoadrunnerIFApp.Tests
             List<byte> message = new List<byte>() { 0xFE, 0xED, (byte)((body.Length + 3) >> 8), (byte)(body.Length + 3) };
             message.AddRange(body);
             RoadrunnerIF.CalcChecksumAndCheckForFE(message);
-            // The receiver reads the checksum byte as it comes, so a device sends it unescaped.
-            if (message[message.Count - 1] == 0xFE && message[message.Count - 2] == 0xFE)
-                message.RemoveAt(message.Count - 1);
             return String.Join(" ", message.Select(b => b.ToString("X2")));
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -69,6 +70,29 @@ namespace RoadrunnerIFApp.Tests
             string text = File.ReadAllText(AppFixture.logs("Roadrunner_Log.txt"));
             Assert.Contains("Event 3  100m" + System.Environment.NewLine + "Heat 2", text);
             Assert.Contains("13.000", text);
+        }
+
+        /// <summary>
+        /// Group timer 1 answers only after a retry. Each status retry asks once, and the next
+        /// timer, which never answers, is still asked the first time and 10 times more.
+        /// </summary>
+        [Fact]
+        public void everyTimerGetsTenStatusRetries()
+        {
+            TextWriter stdout = Console.Out;
+            StringWriter output = new StringWriter();
+            Console.SetOut(output);
+            Func<int, int> requests = timer => { lock (Console.Out) return output.ToString().Split('\n').Count(line => line.Trim() == "Request " + timer); };
+            app.setReplies();
+
+            DownloadTimersDlg dlg = app.openDialog<DownloadTimersDlg>("downloadTimesItem");
+            app.waitFor(() => requests(0) > 1);
+            app.setReplies("FE ED 00 06 03 82 00 > " + AppFixture.timerFrame(0, 0, MessageType.TIMER_STATUS, 0x50, 0));
+            app.waitFor(() => dlg.Controls.Find("statusLbl", true)[0].Text == "Timer 2A");
+            app.ui(() => dlg.Close());
+            Console.SetOut(stdout);
+
+            Assert.Equal(11, requests(1));
         }
 
         [Fact]
