@@ -310,8 +310,8 @@ namespace RoadrunnerInterface
                 List<byte> newMsg;
 
                 newMsg = new List<byte>();
-                newMsg.Add((byte)0xFE);
-                newMsg.Add((byte)0xED);
+                newMsg.Add(0xFE);
+                newMsg.Add(0xED);
                 newMsg.Add(0x00);
                 newMsg.Add(0x06);
                 newMsg.Add(0x00);
@@ -348,8 +348,8 @@ namespace RoadrunnerInterface
             List<byte> newMsg;
 
             newMsg = new List<byte>();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0x00);
             newMsg.Add(0x06);
             newMsg.Add(0x00);
@@ -434,16 +434,16 @@ namespace RoadrunnerInterface
                     }
                 }
 
-                if ((msgPtr == 0) && (inByte == ((byte)(0xFE))))    // found the preamble byte, PCIF messages always start with 0xFE
+                if ((msgPtr == 0) && (inByte == 0xFE))    // found the preamble byte, PCIF messages always start with 0xFE
                 {
                     msgPtr++;
                 }
-                else if ((msgPtr == 1) && (inByte != ((byte)(0xED))))
+                else if ((msgPtr == 1) && (inByte != 0xED))
                 {
                     msgPtr = 0;
                     checksum = 0;
                 }
-                else if ((msgPtr == 1) && (inByte == ((byte)(0xED))))   // found the next preamble byte, PCIF messages always have this byte after 0xFE
+                else if ((msgPtr == 1) && (inByte == 0xED))   // found the next preamble byte, PCIF messages always have this byte after 0xFE
                 {
                     msgPtr++;
                 }
@@ -580,7 +580,7 @@ namespace RoadrunnerInterface
         /// <param name="e"></param>
         private void processUsbMessages(object sender, ProgressChangedEventArgs e)
         {
-            int messageId = (int)e.ProgressPercentage;
+            int messageId = e.ProgressPercentage;
             // ProgressPercentage carries the message type or ID rather than a percentage.
             // UserState carries the decoded struct.
             switch (messageId)
@@ -751,12 +751,12 @@ namespace RoadrunnerInterface
 
             newMsg = new List<byte>();
             newMsg.Clear();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0x00);
             newMsg.Add(0x07);
-            newMsg.Add((byte)0xC0);
-            newMsg.Add((byte)0x11);
+            newMsg.Add(0xC0);
+            newMsg.Add(0x11);
             newMsg.Add(0x00);
             newMsg.Add(0x00);
 
@@ -765,12 +765,12 @@ namespace RoadrunnerInterface
             sendMessage(repByteArray, repByteArray.Length);
 
             newMsg.Clear();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0x00);
             newMsg.Add(0x07);
-            newMsg.Add((byte)0xC0);
-            newMsg.Add((byte)0x14);
+            newMsg.Add(0xC0);
+            newMsg.Add(0x14);
             newMsg.Add(0x00);
             newMsg.Add(0x00);
 
@@ -820,13 +820,13 @@ namespace RoadrunnerInterface
             progDevice = progFileStruct.device;
             newMsg = new List<byte>();
             newMsg.Clear();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0);
             newMsg.Add(7);
-            newMsg.Add((byte)0xC0);
-            newMsg.Add((byte)0x10);
-            newMsg.Add((byte)PAGE_CNT);
+            newMsg.Add(0xC0);
+            newMsg.Add(0x10);
+            newMsg.Add(PAGE_CNT);
             newMsg.Add(progDevice);
             CalcChecksumAndCheckForFE(newMsg);
             progMsg = newMsg.ToArray();
@@ -879,14 +879,14 @@ namespace RoadrunnerInterface
                         return;
                     }
                     newMsg.Clear();
-                    newMsg.Add((byte)0xFE);
-                    newMsg.Add((byte)0xED);
+                    newMsg.Add(0xFE);
+                    newMsg.Add(0xED);
                     newMsg.Add(0);
                     // Length 71 gives a body of 68 bytes: 0xC0, 0x12, the block index, the block
                     // checksum and 64 data bytes.
                     newMsg.Add(71);
-                    newMsg.Add((byte)0xC0);
-                    newMsg.Add((byte)0x12);
+                    newMsg.Add(0xC0);
+                    newMsg.Add(0x12);
                     newMsg.Add(blockCnt);
                     newMsg.Add(progFileStruct.page[pageCnt].block[blockCnt].chksum);
                     foreach (byte dataByte in progFileStruct.page[pageCnt].block[blockCnt].data)
@@ -921,12 +921,12 @@ namespace RoadrunnerInterface
                 }
                 // send the load "page" message
                 newMsg.Clear();
-                newMsg.Add((byte)0xFE);
-                newMsg.Add((byte)0xED);
+                newMsg.Add(0xFE);
+                newMsg.Add(0xED);
                 newMsg.Add(0);
                 newMsg.Add(7);
-                newMsg.Add((byte)0xC0);
-                newMsg.Add((byte)0x13);
+                newMsg.Add(0xC0);
+                newMsg.Add(0x13);
                 newMsg.Add(pageCnt);
                 newMsg.Add(progFileStruct.page[pageCnt].chksum);
                 CalcChecksumAndCheckForFE(newMsg);
@@ -955,19 +955,19 @@ namespace RoadrunnerInterface
                 progMsg2.status = ProgrammingStatus.OK;
                 // Progress counts completed pages. For example, after page index 28, progress is
                 // (28 + 1) * 100 / 58 = 50.
-                progMsg2.progress = (int)(((pageCnt) + 1) * 100 / PAGE_CNT);
+                progMsg2.progress = (pageCnt + 1) * 100 / PAGE_CNT;
                 readWorkerThread.ReportProgress((int)MessageId.PROGRAMMING_MSG, progMsg2);
 
             }
 
             // send the load "job" message
             newMsg.Clear();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0);
             newMsg.Add(7);
-            newMsg.Add((byte)0xC0);
-            newMsg.Add((byte)0x11);
+            newMsg.Add(0xC0);
+            newMsg.Add(0x11);
             newMsg.Add(1);
             newMsg.Add(progFileStruct.chksum);
             CalcChecksumAndCheckForFE(newMsg);
@@ -997,12 +997,12 @@ namespace RoadrunnerInterface
 
             // send the reset device message
             newMsg.Clear();
-            newMsg.Add((byte)0xFE);
-            newMsg.Add((byte)0xED);
+            newMsg.Add(0xFE);
+            newMsg.Add(0xED);
             newMsg.Add(0);
             newMsg.Add(7);
-            newMsg.Add((byte)0xC0);
-            newMsg.Add((byte)0x14);
+            newMsg.Add(0xC0);
+            newMsg.Add(0x14);
             newMsg.Add(0);
             newMsg.Add(0);
             CalcChecksumAndCheckForFE(newMsg);
@@ -1026,12 +1026,11 @@ namespace RoadrunnerInterface
             StarterMessage starterMessage = new StarterMessage();
 
             starterMessage.senderId = (byte)(msgBuff[2] & 0x3F);
-            byte tempState = (byte)(msgBuff[3] & 0x1F);
-            starterMessage.state = (SystemState)tempState;
+            starterMessage.state = (SystemState)(msgBuff[3] & 0x1F);
             starterMessage.batteryLevel = (byte)((msgBuff[5] & 0xF0) >> 4);
             // Times arrive as four big-endian bytes and are rounded to the nearest tenth of the
             // raw unit. For example, raw 12345 becomes (12345 + 5) / 10 = 1235.
-            UInt32 tempTime = (UInt32)((UInt32)msgBuff[6] << 24 | (UInt32)msgBuff[7] << 16 | (UInt32)msgBuff[8] << 8 | msgBuff[9]);
+            UInt32 tempTime = (UInt32)msgBuff[6] << 24 | (UInt32)msgBuff[7] << 16 | (UInt32)msgBuff[8] << 8 | msgBuff[9];
             tempTime += 5;
             tempTime /= 10;
             starterMessage.time = tempTime;
@@ -1061,7 +1060,7 @@ namespace RoadrunnerInterface
             }
             splitTimeMessage.batteryLevel = (byte)((msgBuff[5] & 0xF0) >> 4);
             splitTimeMessage.splitNumber = (byte)(msgBuff[5] & 0x0F);
-            UInt32 tempTime = (UInt32)((UInt32)msgBuff[6] << 24 | (UInt32)msgBuff[7] << 16 | (UInt32)msgBuff[8] << 8 | msgBuff[9]);
+            UInt32 tempTime = (UInt32)msgBuff[6] << 24 | (UInt32)msgBuff[7] << 16 | (UInt32)msgBuff[8] << 8 | msgBuff[9];
             tempTime += 5;
             tempTime /= 10;
             splitTimeMessage.time = tempTime;
@@ -1098,12 +1097,12 @@ namespace RoadrunnerInterface
                 finishTimeMessage.timerNumber = 4;
             }
 
-            finishTimeMessage.state = (SystemState)((byte)(msgBuff[3] & 0x1F));
+            finishTimeMessage.state = (SystemState)(msgBuff[3] & 0x1F);
             finishTimeMessage.batteryLevel = (byte)((msgBuff[5] & 0xF0) >> 4);
             // The place number is 12 bits: the low nibble of byte 5 followed by byte 6. The
             // battery level takes the high nibble of the same byte.
             finishTimeMessage.placeNumber = (UInt16)((msgBuff[5] & 0x0F) << 8 | msgBuff[6]);
-            UInt32 tempPlaceTime = (UInt32)((UInt32)msgBuff[7] << 24 | (UInt32)msgBuff[8] << 16 | (UInt32)msgBuff[9] << 8 | msgBuff[10]);
+            UInt32 tempPlaceTime = (UInt32)msgBuff[7] << 24 | (UInt32)msgBuff[8] << 16 | (UInt32)msgBuff[9] << 8 | msgBuff[10];
             tempPlaceTime += 5;
             tempPlaceTime /= 10;
             finishTimeMessage.placeTime = tempPlaceTime;
@@ -1127,7 +1126,7 @@ namespace RoadrunnerInterface
             // As for split and lane race times, timers 10, 20 and 30 give lane 10 and the others
             // their number modulo 10. For example, timer 13 gives lane 3.
             timerStatusMessage.lane = ((byte)((timerStatusMessage.timerNumber - 1) % 10 + 1));
-            timerStatusMessage.state = (SystemState)((byte)(msgBuff[3] & 0x1F));
+            timerStatusMessage.state = (SystemState)(msgBuff[3] & 0x1F);
             timerStatusMessage.batteryLevel = (byte)((msgBuff[5] & 0xF0) >> 4);
             timerStatusMessage.numberOfRaces = (UInt16)((msgBuff[5] & 0x03) << 8 | msgBuff[6]);
 
@@ -1174,7 +1173,7 @@ namespace RoadrunnerInterface
             for (int timeCnt = 0; timeCnt < placesInMessage; timeCnt++)
             {
 
-                UInt32 tempTime = (UInt32)((UInt32)msgBuff[13 + (timeCnt * 4)] << 24 | (UInt32)msgBuff[14 + (timeCnt * 4)] << 16 | (UInt32)msgBuff[15 + (timeCnt * 4)] << 8 | msgBuff[16 + (timeCnt * 4)]);
+                UInt32 tempTime = (UInt32)msgBuff[13 + (timeCnt * 4)] << 24 | (UInt32)msgBuff[14 + (timeCnt * 4)] << 16 | (UInt32)msgBuff[15 + (timeCnt * 4)] << 8 | msgBuff[16 + (timeCnt * 4)];
                 tempTime += 5;
                 tempTime /= 10;
 
@@ -1211,7 +1210,7 @@ namespace RoadrunnerInterface
             for (int timeCnt = 0; timeCnt < timesInMessage; timeCnt++)
             {
 
-                UInt32 tempTime = (UInt32)((UInt32)msgBuff[9 + (timeCnt * 4)] << 24 | (UInt32)msgBuff[10 + (timeCnt * 4)] << 16 | (UInt32)msgBuff[11 + (timeCnt * 4)] << 8 | msgBuff[12 + (timeCnt * 4)]);
+                UInt32 tempTime = (UInt32)msgBuff[9 + (timeCnt * 4)] << 24 | (UInt32)msgBuff[10 + (timeCnt * 4)] << 16 | (UInt32)msgBuff[11 + (timeCnt * 4)] << 8 | msgBuff[12 + (timeCnt * 4)];
                 tempTime += 5;
                 tempTime /= 10;
 
@@ -1303,31 +1302,31 @@ namespace RoadrunnerInterface
         // decode programming messages from the base
         private void decodeProgrammingMessage(byte[] msgBuff, int msgLength)
         {
-            if(msgBuff[1] == (byte)0x10)
+            if(msgBuff[1] == 0x10)
             {
                 progMsgType = PROG_START;
                 progData1 = msgBuff[2];
                 progData2 = msgBuff[3];
             }
-            else if(msgBuff[1] == (byte)0x11)
+            else if(msgBuff[1] == 0x11)
             {
                 progMsgType = PROG_END;
                 progData1 = msgBuff[2];
                 progData2 = msgBuff[3];
             }
-            else if(msgBuff[1] == (byte)0x12)
+            else if(msgBuff[1] == 0x12)
             {
                 progMsgType = LOAD_BLOCK;
                 progData1 = msgBuff[2];
                 progData2 = msgBuff[3];
             }
-            else if(msgBuff[1] == (byte)0x13)
+            else if(msgBuff[1] == 0x13)
             {
                 progMsgType = LOAD_PAGE;
                 progData1 = msgBuff[2];
                 progData2 = msgBuff[3];
             }
-            else if(msgBuff[1] == (byte)0x14)
+            else if(msgBuff[1] == 0x14)
             {
                 progMsgType = PROG_RESET;
                 progData1 = msgBuff[2];
