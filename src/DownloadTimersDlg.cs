@@ -290,22 +290,20 @@ namespace RoadrunnerIFApp
         /// </summary>
         private HeatNumber getHeat(int eventNumber, int heatNum)
         {
-            EventNumber event_Number = eventNums.Find(item => item.eventNumber == eventNumber);
-            if (event_Number == null)
+            EventNumber eventNum = eventNums.Find(item => item.eventNumber == eventNumber);
+            if (eventNum == null)
             {
-                EventNumber temp = new EventNumber();
-                temp.eventNumber = eventNumber;
-                eventNums.Add(temp);
-                event_Number = temp;
+                eventNum = new EventNumber();
+                eventNum.eventNumber = eventNumber;
+                eventNums.Add(eventNum);
             }
 
-            HeatNumber heatNumber = event_Number.heats.Find(item => item.heatNumber == heatNum);
+            HeatNumber heatNumber = eventNum.heats.Find(item => item.heatNumber == heatNum);
             if (heatNumber == null)
             {
-                HeatNumber temp = new HeatNumber();
-                temp.heatNumber = heatNum;
-                event_Number.heats.Add(temp);
-                heatNumber = temp;
+                heatNumber = new HeatNumber();
+                heatNumber.heatNumber = heatNum;
+                eventNum.heats.Add(heatNumber);
             }
             return heatNumber;
         }

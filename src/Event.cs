@@ -66,8 +66,8 @@ namespace RoadrunnerIFApp
 			// the result, and each number costs a linear search of the list.
 			for (var number = 1; number <= 250; number++)
 			{
-				var index = events.Find(item => item.eventNumber == number);
-				if (index == null)
+				var ev = events.Find(item => item.eventNumber == number);
+				if (ev == null)
 				{
 					eventNumbers.Add(number);
 				}

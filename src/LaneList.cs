@@ -94,12 +94,7 @@ namespace RoadrunnerIFApp
 
         public LaneInfo getLaneInfo(System.Int32 laneNumber)
         {            
-            LaneInfo ans = lanes.Find(delegate(LaneInfo item) { return item.laneNumber == laneNumber; });
-
-            if (ans != null)
-                return ans;
-
-            return null;
+            return lanes.Find(delegate(LaneInfo item) { return item.laneNumber == laneNumber; });
         }
 
         /// <summary>

@@ -97,7 +97,7 @@ namespace RoadrunnerIFApp
                 // Prints one row per place up to getMaxTimes(). Each of the four timer columns
                 // reads its own places list at index ctr - 1 only when that list is long enough,
                 // and groupTimes must hold at least four entries.
-                for (int index2 = groupList.getMaxTimes(), ctr = 1; ctr <= index2; ctr++)
+                for (int maxPlaces = groupList.getMaxTimes(), ctr = 1; ctr <= maxPlaces; ctr++)
                 {
                     logfile.Write(String.Format("{0,-5}", String.Format("{0," + ((5 + ctr.ToString().Length) / 2).ToString() + "}", ctr.ToString())));
 
@@ -304,7 +304,7 @@ namespace RoadrunnerIFApp
 				}
 				
 
-				for (int index2 = groupList.getMaxTimes(), ctr = 1; ctr <= index2; ctr++)
+				for (int maxPlaces = groupList.getMaxTimes(), ctr = 1; ctr <= maxPlaces; ctr++)
 				{
 					csvfileG.Write(ctr.ToString() + ",");
 
