@@ -31,7 +31,7 @@ namespace RoadrunnerIFApp
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutDlg));
             this.textBox = new System.Windows.Forms.TextBox();
             this.closeBtn = new System.Windows.Forms.Button();
-            this.firmwareVersionLbl = new System.Windows.Forms.Label();
+            this.distributorLbl = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
@@ -58,18 +58,18 @@ namespace RoadrunnerIFApp
             this.closeBtn.Text = "Close";
             this.closeBtn.UseVisualStyleBackColor = true;
             // 
-            // firmwareVersionLbl
+            // distributorLbl
             // 
-            this.firmwareVersionLbl.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.firmwareVersionLbl.ForeColor = System.Drawing.Color.White;
-            this.firmwareVersionLbl.Location = new System.Drawing.Point(11, 9);
-            this.firmwareVersionLbl.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            this.firmwareVersionLbl.Name = "firmwareVersionLbl";
-            this.firmwareVersionLbl.Size = new System.Drawing.Size(462, 33);
-            this.firmwareVersionLbl.TabIndex = 12;
-            this.firmwareVersionLbl.Text = "The RoadRunner PC application is distributed by Example Vendor Inc.  For infor" +
+            this.distributorLbl.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.distributorLbl.ForeColor = System.Drawing.Color.White;
+            this.distributorLbl.Location = new System.Drawing.Point(11, 9);
+            this.distributorLbl.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.distributorLbl.Name = "distributorLbl";
+            this.distributorLbl.Size = new System.Drawing.Size(462, 33);
+            this.distributorLbl.TabIndex = 12;
+            this.distributorLbl.Text = "The RoadRunner PC application is distributed by Example Vendor Inc.  For infor" +
     "mation please contact the vendor at http://www.vendor.example/contact/";
-            this.firmwareVersionLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.distributorLbl.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // label1
             // 
@@ -91,7 +91,7 @@ namespace RoadrunnerIFApp
             this.ClientSize = new System.Drawing.Size(564, 376);
             this.ControlBox = false;
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.firmwareVersionLbl);
+            this.Controls.Add(this.distributorLbl);
             this.Controls.Add(this.closeBtn);
             this.Controls.Add(this.textBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -109,7 +109,7 @@ namespace RoadrunnerIFApp
 
         private System.Windows.Forms.TextBox textBox;
         private System.Windows.Forms.Button closeBtn;
-        private System.Windows.Forms.Label firmwareVersionLbl;
+        private System.Windows.Forms.Label distributorLbl;
         private System.Windows.Forms.Label label1;
     }
 }

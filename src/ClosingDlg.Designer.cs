@@ -28,22 +28,22 @@ namespace RoadrunnerIFApp
         /// </summary>
         private void InitializeComponent()
         {
-            this.firmwareVersionLbl = new System.Windows.Forms.Label();
+            this.questionLbl = new System.Windows.Forms.Label();
             this.closeBtn = new System.Windows.Forms.Button();
             this.quitBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
-            // firmwareVersionLbl
+            // questionLbl
             // 
-            this.firmwareVersionLbl.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.firmwareVersionLbl.ForeColor = System.Drawing.Color.White;
-            this.firmwareVersionLbl.Location = new System.Drawing.Point(11, 43);
-            this.firmwareVersionLbl.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
-            this.firmwareVersionLbl.Name = "firmwareVersionLbl";
-            this.firmwareVersionLbl.Size = new System.Drawing.Size(391, 91);
-            this.firmwareVersionLbl.TabIndex = 14;
-            this.firmwareVersionLbl.Text = "Are you sure you would like to quit the application now?";
-            this.firmwareVersionLbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.questionLbl.Font = new System.Drawing.Font("Arial", 11.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.questionLbl.ForeColor = System.Drawing.Color.White;
+            this.questionLbl.Location = new System.Drawing.Point(11, 43);
+            this.questionLbl.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.questionLbl.Name = "questionLbl";
+            this.questionLbl.Size = new System.Drawing.Size(391, 91);
+            this.questionLbl.TabIndex = 14;
+            this.questionLbl.Text = "Are you sure you would like to quit the application now?";
+            this.questionLbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             // 
             // closeBtn
             // 
@@ -78,7 +78,7 @@ namespace RoadrunnerIFApp
             this.ControlBox = false;
             this.Controls.Add(this.quitBtn);
             this.Controls.Add(this.closeBtn);
-            this.Controls.Add(this.firmwareVersionLbl);
+            this.Controls.Add(this.questionLbl);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Name = "ClosingDlg";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
@@ -89,7 +89,7 @@ namespace RoadrunnerIFApp
 
         #endregion
 
-        private System.Windows.Forms.Label firmwareVersionLbl;
+        private System.Windows.Forms.Label questionLbl;
         private System.Windows.Forms.Button closeBtn;
         private System.Windows.Forms.Button quitBtn;
 
