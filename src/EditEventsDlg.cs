@@ -132,7 +132,7 @@ namespace RoadrunnerIFApp
             // directory.
             if (e.X < 5 && e.Y < 5)
             {
-                label2.Text = Environment.CurrentDirectory.ToString();
+                label2.Text = Environment.CurrentDirectory;
             }
         }
     }
